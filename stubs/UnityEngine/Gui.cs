@@ -32,11 +32,15 @@ namespace UnityEngine
 			GUILayout.Root(0, 0, Screen.width);
 		}
 
+		internal static Rect OnScreen (Rect local)
+		{
+			return new Rect(local.x + origin.x, local.y + origin.y, local.width, local.height);
+		}
+
 		internal static Rect Record (string kind, string text, Rect local)
 		{
-			Rect screen = new Rect(local.x + origin.x, local.y + origin.y, local.width, local.height);
-			drawn.Add(new Drawn(kind, text, screen, window));
-			return screen;
+			drawn.Add(new Drawn(kind, text, OnScreen(local), window));
+			return OnScreen(local);
 		}
 
 		internal static bool Hit (Rect screen)
@@ -151,13 +155,13 @@ namespace UnityEngine
 		// Takes the value under the pointer when clicked.
 		public static float HorizontalSlider (float value, float leftValue, float rightValue)
 		{
-			Rect screen = GUI.Record("Slider", null, Place(100, 12));
+			Rect local = Place(100, 12), screen = GUI.OnScreen(local);
 			if (GUI.click is Vector2 point && GUI.Hit(screen))
 			{
 				value = leftValue + Mathf.Clamp01((point.x - screen.x) / screen.width) * (rightValue - leftValue);
 				GUI.changed = true;
 			}
-			GUI.drawn[GUI.drawn.Count - 1] = GUI.drawn[GUI.drawn.Count - 1] with { Text = value.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) };
+			GUI.Record("Slider", value.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture), local);
 			return value;
 		}
 	}
