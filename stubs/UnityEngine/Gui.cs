@@ -39,8 +39,9 @@ namespace UnityEngine
 
 		internal static Rect Record (string kind, string text, Rect local)
 		{
-			drawn.Add(new Drawn(kind, text, OnScreen(local), window));
-			return OnScreen(local);
+			Rect screen = OnScreen(local);
+			drawn.Add(new Drawn(kind, text, screen, window));
+			return screen;
 		}
 
 		internal static bool Hit (Rect screen)
