@@ -57,7 +57,9 @@ public class TrackTests : GameTest
 		Assert.Contains(Host.Drawn, d => d.Kind == "Texture");
 		Run(0.2f);
 		Assert.False(fade.enabled);
-		Assert.True(Find("LookAtCam").activeSelf);
+		Assert.False(Find("LookAtCam").activeSelf);
+		Assert.True(Find("ObliqueCam").activeSelf);
+		Assert.True(Get<AudioListener>("ObliqueCam").enabled);
 
 		crossFade.StartCoroutine(crossFade.DoFade());
 		Run(0.5f);
@@ -103,6 +105,17 @@ public class TrackTests : GameTest
 
 		player.rotation = Quaternion.Euler(0, 90, 0);
 		Run(4);
+		Near(player.position - Quaternion.Euler(20, 90, 0) * Vector3.forward * 40, camera.position, 0.05f);
+
+		// From below the car (pitch -20, read back as 340) it eases up the short way and a small
+		// orbit just after the delay goes on from there.
+		Host.Axis("Mouse Y", 20);
+		Host.Frame();
+		Run(2.04f);
+		Host.Axis("Mouse Y", 0.1f);
+		Host.Frame();
+		Assert.InRange(camera.eulerAngles.x, 330, 350);
+		Run(6);
 		Near(player.position - Quaternion.Euler(20, 90, 0) * Vector3.forward * 40, camera.position, 0.05f);
 	}
 

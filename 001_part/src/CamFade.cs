@@ -76,11 +76,11 @@ public class CamFade : MonoBehaviour
 	public virtual void CameraCleanup (Camera cam1, Camera cam2)
 	{
 		// cleanup
-		var L = cam2.GetComponent (typeof(AudioListener));
+		var L = cam1.GetComponent (typeof(AudioListener));
 		if ((bool)L)
 			(L as AudioListener).enabled = false;
-		// Leaves both camera objects active and switches the overlay off.
-		cam1.gameObject.SetActive (true);
+		// Leaves only the second camera active and switches the overlay off.
+		cam1.gameObject.SetActive (false);
 		cam2.gameObject.SetActive (true);
 		enabled = false;
 	}

@@ -31,7 +31,7 @@ public class CamSwitch_CarPres : MonoBehaviour
 		
 		// 12 seconds is four 3-second shots, then the main camera takes over.
 		yield return new WaitForSeconds(12f);		
-		StartCoroutine(DoFade());
+		yield return StartCoroutine(DoFade());
 		mainCam.SetActive(true);
 		CancelInvoke("SwitchCamera");
 		// Deactivates this rig, including this object.

@@ -85,7 +85,7 @@ public class CarCamScript : MonoBehaviour
 			currentHeight = transform.eulerAngles.x;
 			// Eases yaw toward the car's heading and pitch toward viewAngle.
 			currentRotationAngle = Mathf.LerpAngle(currentRotationAngle,wantedRotationAngle,rotationDamping*Time.deltaTime);//rotation control
-			currentHeight = Mathf.Lerp(currentHeight,viewAngle,viewAngleDamping*Time.deltaTime);//height control
+			currentHeight = Mathf.LerpAngle(currentHeight,viewAngle,viewAngleDamping*Time.deltaTime);//height control
 			rotation = Quaternion.Euler(currentHeight, currentRotationAngle, 0);
 		}
 
@@ -96,7 +96,7 @@ public class CarCamScript : MonoBehaviour
 		if(Time.time > lastMouseMove+delay)
 		{
 			x = transform.eulerAngles.y;
-			y = transform.eulerAngles.x;
+			y = Mathf.DeltaAngle(0, transform.eulerAngles.x);
 		}
 	}
 

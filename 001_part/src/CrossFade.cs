@@ -20,7 +20,7 @@ public class CrossFade : MonoBehaviour
 		// Waits until the frame has finished rendering, so ReadPixels in CrossFade grabs a
 		// complete image.
 		yield return new WaitForEndOfFrame();
-		StartCoroutine (CamFade.use.CrossFade (!swap ? camera2 : camera1, !swap ? camera1 : camera2, fadeTime));
+		yield return StartCoroutine (CamFade.use.CrossFade (!swap ? camera2 : camera1, !swap ? camera1 : camera2, fadeTime));
 		inProgress = false;
 	}
 }

@@ -97,49 +97,49 @@ public class SelectCarToDrive1 : MonoBehaviour
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript0.enabled = true;
+			flatCylinderScript0.enabled = CarNum == 0;
 		}
 		else if (CarNum == 1)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript1.enabled = true;
+			flatCylinderScript1.enabled = CarNum == 1;
 		}
 		else if (CarNum == 2)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript2.enabled = true;
+			flatCylinderScript2.enabled = CarNum == 2;
 		}
 		else if (CarNum == 3)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript3.enabled = true;
+			flatCylinderScript3.enabled = CarNum == 3;
 		}
 		else if (CarNum == 4)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript4.enabled = true;
+			flatCylinderScript4.enabled = CarNum == 4;
 		}
 		else if (CarNum == 5)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript5.enabled = true;
+			flatCylinderScript5.enabled = CarNum == 5;
 		}
 		else if (CarNum == 6)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript6.enabled = true;
+			flatCylinderScript6.enabled = CarNum == 6;
 		}
 		else if (CarNum == 7)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript7.enabled = true;
+			flatCylinderScript7.enabled = CarNum == 7;
 		}
 	}
 	void LateUpdate ()

@@ -82,43 +82,43 @@ public class SelectCarToDrive2 : MonoBehaviour
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript8.enabled = true;
+			flatCylinderScript8.enabled = CarNum2 == 0;
 		}
 		else if (CarNum2 == 1)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript9.enabled = true;
+			flatCylinderScript9.enabled = CarNum2 == 1;
 		}
 		else if (CarNum2 == 2)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript10.enabled = true;
+			flatCylinderScript10.enabled = CarNum2 == 2;
 		}
 		else if (CarNum2 == 3)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript11.enabled = true;
+			flatCylinderScript11.enabled = CarNum2 == 3;
 		}
 		else if (CarNum2 == 4)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript12.enabled = true;
+			flatCylinderScript12.enabled = CarNum2 == 4;
 		}
 		else if (CarNum2 == 5)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript13.enabled = true;
+			flatCylinderScript13.enabled = CarNum2 == 5;
 		}
 		else if (CarNum2 == 6)
 		{
 			DisableFlatCylinderScripts();
 			yield return new WaitForSeconds(0.1f);
-			flatCylinderScript14.enabled = true;
+			flatCylinderScript14.enabled = CarNum2 == 6;
 		}
 	}
 	void LateUpdate ()

@@ -240,14 +240,15 @@ namespace UnityEngine
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Repeat (float t, float length) { return t - MathF.Floor(t / length) * length; }
 
-		// Goes the short way round: from 350 toward 10 passes 0.
-		public static float LerpAngle (float a, float b, float t)
+		// The signed short way round, e.g. from 0 to 340 is -20.
+		public static float DeltaAngle (float current, float target)
 		{
-			float delta = Repeat(b - a, 360);
-			if (delta > 180)
-				delta -= 360;
-			return a + delta * Clamp01(t);
+			float delta = Repeat(target - current, 360);
+			return delta > 180 ? delta - 360 : delta;
 		}
+
+		// Goes the short way round: from 350 toward 10 passes 0.
+		public static float LerpAngle (float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
 	}
 
 	public static class Random
