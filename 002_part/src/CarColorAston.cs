@@ -13,9 +13,9 @@ public class CarColorAston : MonoBehaviour {
 	
 	void Start () {
 		// Get color prefs, if key does not exist use defaults
-		redColorAstonPrefs = PlayerPrefs.GetFloat("redColorAston", 0.088f);
-		greenColorAstonPrefs = PlayerPrefs.GetFloat("greenColorAston", 0.168f);
-		blueColorAstonPrefs = PlayerPrefs.GetFloat("blueColorAston", 0.061f);
+		redColorAstonPrefs = PlayerPrefs.GetFloat("redColorAston", 0f);
+		greenColorAstonPrefs = PlayerPrefs.GetFloat("greenColorAston", 0.182f);
+		blueColorAstonPrefs = PlayerPrefs.GetFloat("blueColorAston", 0.216f);
 		
 		// Make original values from prefs
 		redColorAston = redColorAstonPrefs;

@@ -13,9 +13,9 @@ public class CarColorCarrera : MonoBehaviour {
 
 	void Start () {
 		// Get color prefs, if key does not exist use defaults
-		redColorCarreraPrefs = PlayerPrefs.GetFloat("redColorCarrera", 0.581f);
-		greenColorCarreraPrefs = PlayerPrefs.GetFloat("greenColorCarrera", 0.777f);
-		blueColorCarreraPrefs = PlayerPrefs.GetFloat("blueColorCarrera", 0.27f);
+		redColorCarreraPrefs = PlayerPrefs.GetFloat("redColorCarrera", 0.12f);
+		greenColorCarreraPrefs = PlayerPrefs.GetFloat("greenColorCarrera", 0.238f);
+		blueColorCarreraPrefs = PlayerPrefs.GetFloat("blueColorCarrera", 0.048f);
 		
 		// Make original values from prefs
 		redColorCarrera = redColorCarreraPrefs;

@@ -15,7 +15,7 @@ public class CarColorCountach : MonoBehaviour {
 
 		// Get color prefs, if key does not exist use defaults
 		redColorCountachPrefs = PlayerPrefs.GetFloat("redColorCountach", 1f);
-		greenColorCountachPrefs = PlayerPrefs.GetFloat("greenColorCountach", 0f);
+		greenColorCountachPrefs = PlayerPrefs.GetFloat("greenColorCountach", 0.493f);
 		blueColorCountachPrefs = PlayerPrefs.GetFloat("blueColorCountach", 0f);
 		
 		// Make original values from prefs

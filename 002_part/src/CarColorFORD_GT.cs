@@ -14,9 +14,9 @@ public class CarColorFORD_GT : MonoBehaviour {
 
 	void Start () {
 		// Get color prefs, if key does not exist use defaults
-		redColorFORD_GTPrefs = PlayerPrefs.GetFloat("redColorFORD_GT", 0.500f);
-		greenColorFORD_GTPrefs = PlayerPrefs.GetFloat("greenColorFORD_GT", 0f);
-		blueColorFORD_GTPrefs = PlayerPrefs.GetFloat("blueColorFORD_GT", 0f);
+		redColorFORD_GTPrefs = PlayerPrefs.GetFloat("redColorFORD_GT", 0f);
+		greenColorFORD_GTPrefs = PlayerPrefs.GetFloat("greenColorFORD_GT", 0.095f);
+		blueColorFORD_GTPrefs = PlayerPrefs.GetFloat("blueColorFORD_GT", 0.047f);
 		
 		// Make original values from prefs
 		redColorFORD_GT = redColorFORD_GTPrefs;

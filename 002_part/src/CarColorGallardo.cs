@@ -13,9 +13,9 @@ public class CarColorGallardo : MonoBehaviour {
 
 	void Start () {
 		// Get color prefs, if key does not exist use defaults
-		redColorGallardoPrefs = PlayerPrefs.GetFloat("redColorGallardo", 0.946f);
+		redColorGallardoPrefs = PlayerPrefs.GetFloat("redColorGallardo", 1f);
 		greenColorGallardoPrefs = PlayerPrefs.GetFloat("greenColorGallardo", 1f);
-		blueColorGallardoPrefs = PlayerPrefs.GetFloat("blueColorGallardo", 0.845f);
+		blueColorGallardoPrefs = PlayerPrefs.GetFloat("blueColorGallardo", 1f);
 		
 		// Make original values from prefs
 		redColorGallardo = redColorGallardoPrefs;

@@ -18,9 +18,9 @@ public class CarColorMustang: MonoBehaviour {
 		
 		// With no saved keys the car starts at (1, 0.385, 0.135), not at the field values, which
 		// Start always overwrites.
-		redColorMustangPrefs = PlayerPrefs.GetFloat("redColorMustang", 1f);
-		greenColorMustangPrefs = PlayerPrefs.GetFloat("greenColorMustang", 0.385f);
-		blueColorMustangPrefs = PlayerPrefs.GetFloat("blueColorMustang", 0.135f);
+		redColorMustangPrefs = PlayerPrefs.GetFloat("redColorMustang", 0f);
+		greenColorMustangPrefs = PlayerPrefs.GetFloat("greenColorMustang", 0.581f);
+		blueColorMustangPrefs = PlayerPrefs.GetFloat("blueColorMustang", 1f);
 
 
 

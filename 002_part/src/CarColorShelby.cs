@@ -18,9 +18,9 @@ public class CarColorShelby: MonoBehaviour {
 		
 		// With no saved keys the car starts at (0.291, 0.182, 0.047), not at the field values,
 		// which Start always replaces.
-		redColorShelbyPrefs = PlayerPrefs.GetFloat("redColorShelby", 0.291f);
-		greenColorShelbyPrefs = PlayerPrefs.GetFloat("greenColorShelby", 0.182f);
-		blueColorShelbyPrefs = PlayerPrefs.GetFloat("blueColorShelby", 0.047f);
+		redColorShelbyPrefs = PlayerPrefs.GetFloat("redColorShelby", 0.351f);
+		greenColorShelbyPrefs = PlayerPrefs.GetFloat("greenColorShelby", 0.5f);
+		blueColorShelbyPrefs = PlayerPrefs.GetFloat("blueColorShelby", 0.2f);
 
 
 

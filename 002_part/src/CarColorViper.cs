@@ -18,9 +18,9 @@ public class CarColorViper: MonoBehaviour {
 		
 		// Start overwrites all three fields with the saved values or these fallbacks, so Inspector
 		// values for green and blue never show.
-		redColorViperPrefs = PlayerPrefs.GetFloat("redColorViper", 0.507f);
-		greenColorViperPrefs = PlayerPrefs.GetFloat("greenColorViper", 0.547f);
-		blueColorViperPrefs = PlayerPrefs.GetFloat("blueColorViper", 0.459f);
+		redColorViperPrefs = PlayerPrefs.GetFloat("redColorViper", 0f);
+		greenColorViperPrefs = PlayerPrefs.GetFloat("greenColorViper", 0.338f);
+		blueColorViperPrefs = PlayerPrefs.GetFloat("blueColorViper", 0.6f);
 
 
 
