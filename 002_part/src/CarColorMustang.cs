@@ -16,8 +16,8 @@ public class CarColorMustang: MonoBehaviour {
 	
 	void Start () {
 		
-		// With no saved keys the car starts at (1, 0.385, 0.135), not at the field values, which
-		// Start always overwrites.
+		// With no saved keys the car starts at the field values, (0, 0.581, 1), which Start always
+		// overwrites.
 		redColorMustangPrefs = PlayerPrefs.GetFloat("redColorMustang", 0f);
 		greenColorMustangPrefs = PlayerPrefs.GetFloat("greenColorMustang", 0.581f);
 		blueColorMustangPrefs = PlayerPrefs.GetFloat("blueColorMustang", 1f);

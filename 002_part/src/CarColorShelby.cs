@@ -16,8 +16,8 @@ public class CarColorShelby: MonoBehaviour {
 	
 	void Start () {
 		
-		// With no saved keys the car starts at (0.291, 0.182, 0.047), not at the field values,
-		// which Start always replaces.
+		// With no saved keys the car starts at the field values, (0.351, 0.5, 0.2), which Start
+		// always replaces.
 		redColorShelbyPrefs = PlayerPrefs.GetFloat("redColorShelby", 0.351f);
 		greenColorShelbyPrefs = PlayerPrefs.GetFloat("greenColorShelby", 0.5f);
 		blueColorShelbyPrefs = PlayerPrefs.GetFloat("blueColorShelby", 0.2f);
