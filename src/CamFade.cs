@@ -14,7 +14,7 @@ public class CamFade : MonoBehaviour
 	public virtual void Awake ()
 	{
 		// Only the first instance becomes the shared one; later ones just warn and stay enabled.
-		if ((bool)use)
+		if (use)
 			Debug.LogWarning ("Only one instance of ScreenCrossFadePro is allowed");
 		else
 		{
@@ -70,14 +70,14 @@ public class CamFade : MonoBehaviour
 		
 		//shouldn't be necessary but unity screws up when more than one audiolistener is active so enable the audiolistener on camera2
 		var L = cam2.GetComponent (typeof(AudioListener));
-		if ((bool)L)
+		if (L)
 			(L as AudioListener).enabled = true;
 	}
 	public virtual void CameraCleanup (Camera cam1, Camera cam2)
 	{
 		// cleanup
 		var L = cam1.GetComponent (typeof(AudioListener));
-		if ((bool)L)
+		if (L)
 			(L as AudioListener).enabled = false;
 		// Leaves only the second camera active and switches the overlay off.
 		cam1.gameObject.SetActive (false);

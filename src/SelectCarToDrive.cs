@@ -124,11 +124,11 @@ public class SelectCarToDrive : MonoBehaviour
 			carColorShelby.enabled = true;
 		}
 		
-		currentCamPos = (int)CarNum*10;
+		currentCamPos = CarNum*10;
 
-        MaxCar = (int)(LookObjects.Length-1);
+        MaxCar = LookObjects.Length-1;
 		
-		currentCamMaxPos = (int)(MaxCar*10);
+		currentCamMaxPos = MaxCar*10;
 
        if (rigidbody) rigidbody.freezeRotation = true;
 
@@ -283,7 +283,7 @@ public class SelectCarToDrive : MonoBehaviour
 		{
 			CarNum++;
 			
-			currentCamPos = (int)CarNum*10;
+			currentCamPos = CarNum*10;
 		}
 		
 		
@@ -304,13 +304,13 @@ public class SelectCarToDrive : MonoBehaviour
 		{
 			CarNum=MaxCar;
 			
-			currentCamPos = (int)currentCamMaxPos;
+			currentCamPos = currentCamMaxPos;
 		}
 		else
 		{
 			CarNum--;
 			
-			currentCamPos = (int)CarNum*10;
+			currentCamPos = CarNum*10;
 		}
 		
 		selectMenuGUI.enabled = false;

@@ -152,7 +152,7 @@ public class SelectCarToDrive1 : MonoBehaviour
 			Quaternion rotation = Quaternion.LookRotation(target.position + offset - myTransform.position);
 			myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotation, Time.deltaTime * damping);
 		}
-		StartCoroutine(orbitCamController.MoveFromToPosition(myTransform.position, new Vector3((float)currentCamPos , 1.8f, -5), 3f));
+		StartCoroutine(orbitCamController.MoveFromToPosition(myTransform.position, new Vector3(currentCamPos , 1.8f, -5), 3f));
 		if (Input.GetKeyUp(KeyCode.RightArrow))
 		SmoothLookAtNextCar();
 		if (Input.GetKeyUp(KeyCode.LeftArrow))
