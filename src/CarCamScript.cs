@@ -65,7 +65,6 @@ public class CarCamScript : MonoBehaviour
 
 		float wantedRotationAngle = 0;
 		float currentRotationAngle=0;
-		float wantedHeight=0;
 		float currentHeight=0;
 		Quaternion rotation;
 

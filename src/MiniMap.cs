@@ -78,11 +78,10 @@ public virtual float GetMapPos (float pos, float mapSize, float sceneSize) {
 public virtual void DrawCompBlips(){
 
 	// draws the indicator for enemy cars
-	var enabled = true;
 	foreach (Transform go in comp)
 	{
 		// Cars that are switched off in the hierarchy get no icon.
-		if( go.gameObject.activeInHierarchy == enabled)
+		if( go.gameObject.activeInHierarchy)
 		drawBlip(go, compIcon);
 	}
 }

@@ -74,10 +74,9 @@ public virtual float GetMapPos (float pos, float mapSize, float sceneSize) {
 public virtual void DrawCompBlips(){
 
 	// draws the indicator for enemy cars
-	var enabled = true;
 	foreach (Transform go in comp)
 	{
-		if( go.gameObject.activeInHierarchy == enabled)
+		if( go.gameObject.activeInHierarchy)
 		drawBlip(go, compIcon);
 	}
 }
