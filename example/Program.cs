@@ -31,8 +31,7 @@ static class Program
 		switch (w[0])
 		{
 			case "wait" when one:
-				for (int i = 0; i < Math.Round(a / Host.FrameTime); i++)
-					Host.Frame();
+				Host.Run(a);
 				return true;
 			case "key" when w.Length == 2 && Enum.GetNames<KeyCode>().Contains(w[1]):
 				Host.Key(Enum.Parse<KeyCode>(w[1]));

@@ -30,11 +30,7 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 	}
 
-	protected static void Run (float seconds)
-	{
-		for (int i = 0; i < Math.Round(seconds / Host.FrameTime); i++)
-			Host.Frame();
-	}
+	protected static void Run (float seconds) { Host.Run(seconds); }
 
 	protected static void Key (KeyCode key)
 	{

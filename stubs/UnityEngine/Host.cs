@@ -112,6 +112,13 @@ namespace UnityEngine
 			}
 		}
 
+		// Runs the frames that fill that many seconds.
+		public static void Run (float seconds)
+		{
+			for (int i = 0; i < Math.Round(seconds / FrameTime); i++)
+				Frame();
+		}
+
 		static MonoBehaviour[] Behaviours ()
 		{
 			return objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
@@ -163,7 +170,7 @@ namespace UnityEngine
 				return;
 			b.awoken = true;
 			Call(b, "Awake");
-			if (b.enabled && b.gameObject.activeInHierarchy)
+			if (Live(b))
 				Call(b, "OnEnable");
 		}
 
